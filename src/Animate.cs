@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Animate : MonoBehaviour
+{
+	private void OnEnable()
+	{
+	}
+}

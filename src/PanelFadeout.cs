@@ -1,0 +1,42 @@
+using UnityEngine;
+using System.Collections;
+
+public class PanelFadeout : MonoBehaviour {
+
+    /// <summary>
+    /// Blocks a second fade while one is running.
+    /// </summary>
+    bool pressed;
+
+    public GameObject panel;
+	public GameObject text;
+
+	// Use this for initialization
+	void OnStart () {
+        pressed = false;
+	}
+
+    public void ButtonPressed()
+    {
+        if (!pressed)
+        {
+            pressed = true;
+            StartCoroutine(FadeOut(.3f));
+        }
+    }
+
+    /// <summary>
+    /// Fades the panel and text over 0.3 s, then deactivates the panel once the wait ends.
+    /// </summary>
+    IEnumerator FadeOut(float waitTime)
+    {
+		panel.GetComponent<UnityEngine.UI.Image>().CrossFadeAlpha(0, .3f, true);
+		text.GetComponent<UnityEngine.UI.Text>().CrossFadeAlpha(0, .3f, true);
+
+        yield return new WaitForSeconds(waitTime);
+		// After deactivation, the CrossFade alpha stays at 0, so the panel is still faded the next
+		// time it is shown.
+		panel.SetActive(false);
+        pressed = false;
+    }
+}
