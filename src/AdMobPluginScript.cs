@@ -15,6 +15,8 @@ public class AdMobPluginScript : MonoBehaviour
 		InterstitialManager.CreateAndLoadInterstitial();
 		// Each Start replaces the static banner with a newly created one.
 		AdMobPluginScript.bannerView = new BannerView("ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID", AdSize.SmartBanner, AdPosition.Bottom);
+		// The handlers go on the banner just made, since OnEnable ran before it existed.
+		OnEnable();
 		AdRequest request = new AdRequest.Builder().Build();
 		AdMobPluginScript.bannerView.LoadAd(request);
 	}

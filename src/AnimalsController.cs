@@ -40,6 +40,7 @@ public class AnimalsController : MonoBehaviour
 	public void ButtonPressed(int imageNumber)
 	{
 		colorIndex = UnityEngine.Random.Range(0, colors.Length);
+		colors[colorIndex] = new Color(colors[colorIndex].r, colors[colorIndex].g, colors[colorIndex].b, 0f);
 		inumber = imageNumber;
 		color2 = new Color(255f, 255f, 255f, 0f);
 		answerGameObject.GetComponent<Image>().color = colors[colorIndex];

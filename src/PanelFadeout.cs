@@ -34,9 +34,10 @@ public class PanelFadeout : MonoBehaviour {
 		text.GetComponent<UnityEngine.UI.Text>().CrossFadeAlpha(0, .3f, true);
 
         yield return new WaitForSeconds(waitTime);
-		// After deactivation, the CrossFade alpha stays at 0, so the panel is still faded the next
-		// time it is shown.
+		// The CrossFade alpha outlives deactivation, so it is put back to 1 for the next showing.
 		panel.SetActive(false);
+		panel.GetComponent<UnityEngine.UI.Image>().CrossFadeAlpha(1, 0, true);
+		text.GetComponent<UnityEngine.UI.Text>().CrossFadeAlpha(1, 0, true);
         pressed = false;
     }
 }

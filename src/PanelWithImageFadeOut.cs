@@ -43,10 +43,14 @@ public class PanelWithImageFadeOut : MonoBehaviour {
 
         yield return new WaitForSeconds(waitTime);
 
+        // The CrossFade alpha outlives deactivation, so it is put back to 1 for the next showing.
         panel.SetActive(false);
+        panel.GetComponent<UnityEngine.UI.Image>().CrossFadeAlpha(1, 0, true);
+        nameText.CrossFadeAlpha(1, 0, true);
         foreach (var item in image)
         {
             item.SetActive(false);
+            item.GetComponent<UnityEngine.UI.Image>().CrossFadeAlpha(1, 0, true);
         }
         pressed = false;
     }
