@@ -100,15 +100,18 @@ namespace UnityEngine
             activeSelf = value;
             for (int i = 0; i < family.Length; i++)
             {
-                if (family[i].activeInHierarchy != before[i])
+                if (family[i].activeInHierarchy == before[i])
                 {
-                    if (!before[i])
-                    {
-                        Engine.Broadcast(family[i], "OnEnable");
-                        continue;
-                    }
+                    continue;
+                }
+                if (before[i])
+                {
                     Engine.StopCoroutines(family[i]);
                     Engine.Broadcast(family[i], "OnDisable");
+                }
+                else
+                {
+                    Engine.Broadcast(family[i], "OnEnable");
                 }
             }
         }
