@@ -13,7 +13,11 @@ public class AdMobPluginScript : MonoBehaviour
 	private void Start()
 	{
 		InterstitialManager.CreateAndLoadInterstitial();
-		// Each Start replaces the static banner with a newly created one.
+		// Each Start destroys the static banner left by an earlier Start and replaces it with a new one.
+		if (AdMobPluginScript.bannerView != null)
+		{
+			AdMobPluginScript.bannerView.Destroy();
+		}
 		AdMobPluginScript.bannerView = new BannerView("ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_AD_UNIT_ID", AdSize.SmartBanner, AdPosition.Bottom);
 		// The handlers go on the banner just made, since OnEnable ran before it existed.
 		OnEnable();

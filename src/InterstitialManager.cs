@@ -49,7 +49,7 @@ public class InterstitialManager : MonoBehaviour
 		};
 		InterstitialManager.interstitial.AdClosed += delegate(object sender, EventArgs args)
 		{
-			InterstitialManager.interstitial.Destroy();
+			((InterstitialAd)sender).Destroy();
 		};
 		InterstitialManager.interstitial.AdLeftApplication += delegate(object sender, EventArgs args)
 		{

@@ -118,6 +118,7 @@ public class NumbersGameCtrl : MonoBehaviour {
     {
         startButton.SetActive(false);
         backButton.SetActive(false);
+        score = 0;
         gameStarted = true;
         StartCoroutine(TopYumurtla());
         // Time is reset after the coroutine starts. The coroutine's first check waits one second,

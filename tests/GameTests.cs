@@ -296,6 +296,8 @@ public class GameTests
         Do("wait 1.3", "click NumbersGame RestartaBas");
         Assert.NotNull(Find("Start"));
         Assert.Null(Find("GameOver"));
+        Do("click NumbersGame StartaBas", "wait 0.02");
+        Assert.Equal("Skor\n0", Label("Score"));
     }
 
     [Fact]
@@ -346,5 +348,6 @@ public class GameTests
         Assert.NotNull(Find("Splash"));
         Assert.Null(Find("MainMenu"));
         Assert.Equal(1, Count(said, "HandleAdLoaded event received."));
+        Assert.Equal(1, Count(said, "banner ad removed"));
     }
 }

@@ -23,5 +23,10 @@ namespace GoogleMobileAds.Api
         {
             client.HideBannerView();
         }
+
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
     }
 }

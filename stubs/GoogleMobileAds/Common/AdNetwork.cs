@@ -56,6 +56,7 @@ namespace GoogleMobileAds.Common
         public void DestroyBannerView()
         {
             loaded = false;
+            Console.WriteLine("banner ad removed");
         }
 
         public bool IsLoaded()
