@@ -23,10 +23,10 @@ public class DaysController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// numberString is an int from 1 to 7, Sunday first; 3 gives "3\nTuesday", other values keep
+	/// dayNumber is an int from 1 to 7, Sunday first; 3 gives "3\nTuesday", other values keep
 	/// the old label.
 	/// </summary>
-	public void ButtonPressed(int numberString)
+	public void ButtonPressed(int dayNumber)
 	{
 		// The int upper bound is exclusive, so every entry can be picked; colors must not be
 		// empty.
@@ -34,33 +34,33 @@ public class DaysController : MonoBehaviour
 		colors[colorIndex] = new Color(colors[colorIndex].r, colors[colorIndex].g, colors[colorIndex].b, 0f);
 		answerGameObject.GetComponent<Image>().color = colors[colorIndex];
 		answerGameObject.SetActive(true);
-		if (numberString == 1)
+		if (dayNumber == 1)
 		{
-			answerText.text = numberString + "\nSunday";
+			answerText.text = dayNumber + "\nSunday";
 		}
-		else if (numberString == 2)
+		else if (dayNumber == 2)
 		{
-			answerText.text = numberString + "\nMonday";
+			answerText.text = dayNumber + "\nMonday";
 		}
-		else if (numberString == 3)
+		else if (dayNumber == 3)
 		{
-			answerText.text = numberString + "\nTuesday";
+			answerText.text = dayNumber + "\nTuesday";
 		}
-		else if (numberString == 4)
+		else if (dayNumber == 4)
 		{
-			answerText.text = numberString + "\nWednesday";
+			answerText.text = dayNumber + "\nWednesday";
 		}
-		else if (numberString == 5)
+		else if (dayNumber == 5)
 		{
-			answerText.text = numberString + "\nThursday";
+			answerText.text = dayNumber + "\nThursday";
 		}
-		else if (numberString == 6)
+		else if (dayNumber == 6)
 		{
-			answerText.text = numberString + "\nFriday";
+			answerText.text = dayNumber + "\nFriday";
 		}
-		else if (numberString == 7)
+		else if (dayNumber == 7)
 		{
-			answerText.text = numberString + "\nSaturday";
+			answerText.text = dayNumber + "\nSaturday";
 		}
 	}
 }

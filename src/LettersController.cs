@@ -20,7 +20,7 @@ public class LettersController : MonoBehaviour {
         }
     }
 
-    public void ButtonPressed(string numberString)
+    public void ButtonPressed(string letter)
     {
         colorIndex = Random.Range(0, colors.Length);
         // Only the alpha of the chosen colour is reset to 0. Its RGB is kept.
@@ -28,6 +28,6 @@ public class LettersController : MonoBehaviour {
         answerGameObject.GetComponent<UnityEngine.UI.Image>().color = colors[colorIndex];
 
         answerGameObject.SetActive(true);
-        answerText.text = numberString;
+        answerText.text = letter;
     }
 }

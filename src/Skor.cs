@@ -20,21 +20,21 @@ public class Skor : MonoBehaviour {
         skor = 0;
     }
 	
-	void OnTriggerEnter2D(Collider2D collision)
+	void OnTriggerEnter2D(Collider2D other)
     {
-        if (collision.gameObject.tag == "Top")
+        if (other.gameObject.tag == "Top")
         {
             skor += topDegeri;
         }
     }
 
-    void OnCollisionEnter2D(Collision2D collider)
+    void OnCollisionEnter2D(Collision2D collision)
     {
-        if(collider.gameObject.tag == "Bomba")
+        if(collision.gameObject.tag == "Bomba")
         {
             // With topDegeri 10, a bomb costs 20. The score can go below zero.
             skor -= topDegeri * 2;
-            Destroy(collider.gameObject);
+            Destroy(collision.gameObject);
         }
     }
 
