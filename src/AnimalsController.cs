@@ -9,13 +9,13 @@ public class AnimalsController : MonoBehaviour
 
 	public Text answerText;
 
-	private int inumber;
+	private int imageIndex;
 
 	public Color[] colors;
 
 	private int colorIndex;
 
-	private Color color2;
+	private Color imageColor;
 
 	public string[] nameStrings;
 
@@ -27,9 +27,9 @@ public class AnimalsController : MonoBehaviour
 		if (colors[colorIndex].a < 255f)
 		{
 			colors[colorIndex].a += Time.deltaTime * 3f;
-			color2.a += Time.deltaTime * 3f;
+			imageColor.a += Time.deltaTime * 3f;
 			answerGameObject.GetComponent<Image>().color = colors[colorIndex];
-			answerImageObject[inumber].GetComponent<Image>().color = color2;
+			answerImageObject[imageIndex].GetComponent<Image>().color = imageColor;
 		}
 	}
 
@@ -41,8 +41,8 @@ public class AnimalsController : MonoBehaviour
 	{
 		colorIndex = UnityEngine.Random.Range(0, colors.Length);
 		colors[colorIndex] = new Color(colors[colorIndex].r, colors[colorIndex].g, colors[colorIndex].b, 0f);
-		inumber = imageNumber;
-		color2 = new Color(255f, 255f, 255f, 0f);
+		imageIndex = imageNumber;
+		imageColor = new Color(255f, 255f, 255f, 0f);
 		answerGameObject.GetComponent<Image>().color = colors[colorIndex];
 		answerImageObject[imageNumber].GetComponent<Image>().color = new Color(255f, 255f, 255f, 0f);
 		answerText.text = nameStrings[imageNumber];

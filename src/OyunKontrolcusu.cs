@@ -31,8 +31,8 @@ public class OyunKontrolcusu : MonoBehaviour {
             cam = Camera.main;
 
         // The computed world bound is not used afterwards.
-        Vector3 kocSinir = new Vector3(Screen.width, Screen.height, 0);
-        Vector3 worldKocSinir = cam.ScreenToWorldPoint(kocSinir);
+        Vector3 sinir = new Vector3(Screen.width, Screen.height, 0);
+        Vector3 worldSinir = cam.ScreenToWorldPoint(sinir);
     }
 	
 	void FixedUpdate () {

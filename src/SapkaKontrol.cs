@@ -18,8 +18,8 @@ public class SapkaKontrol : MonoBehaviour {
 	
 	void FixedUpdate () {
         // Position is computed every step but applied only while calis is true.
-        var ilerlEntMousePoz = cam.ScreenToWorldPoint(Input.mousePosition);
-        var hedefPoz = new Vector3(ilerlEntMousePoz.x, gameObject.transform.position.y, 0);
+        var dunyaMousePoz = cam.ScreenToWorldPoint(Input.mousePosition);
+        var hedefPoz = new Vector3(dunyaMousePoz.x, gameObject.transform.position.y, 0);
         if(calis)
         gameObject.transform.position = hedefPoz;
     }
